@@ -1,0 +1,41 @@
+/*
+ * Computes the scale that makes a fixed-size window fit the screen while keeping its aspect ratio.
+ * Unless the window is full screen, a 100 by 86 margin is left free.
+ */
+using UnityEngine;
+
+public class MainWinUtilC 
+{
+    private const int widthGap = 100;
+    private const int heightGap = 86;
+    /** 计算窗口的缩放比例。 */
+    public static float calWinScale(int winW, int winH,bool isFullScreen,float screenW , float screenH)
+    {
+        float maxW = screenW - (isFullScreen?0:widthGap);
+        float maxH = screenH - (isFullScreen?0:heightGap);
+        float scale1 = maxH / winH;
+        float newW = scale1 * winW;
+        float newH = maxH;
+        if(newW > maxW)
+        {
+            float s = maxW/newW;
+            newW = maxW;
+            newH *= s;
+        }
+        float ss = newH/winH;
+        return ss;
+    }
+
+    public static float calWinScaleDefault()
+    {
+        float s = calWinScale(1136,640,true,Screen.width,Screen.height);
+        if (s < 1)
+        {
+            // A fit below 1 means the screen is smaller than 1136x640; in that case the width
+            // ratio alone is used.
+            return (Screen.width / 1136.0f);
+        }
+
+        return s;
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class codeUpdateTest : MonoBehaviour
+{
+    private void Start()
+    {
+        Application.LoadLevel("AutoUpdate");
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class GamePanelDll : SceneBaseDll
+{
+    public GameObject serverlistPanel;
+    public GameObject rolePanel;
+    public override void dllHandler()
+    {
+        scriptNameArr = new string[] { "ServerProxy" };
+
+        base.dllHandler();
+    }
+
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class TestMainDll : SceneBaseDll
+{
+    public override void dllHandler()
+    {
+         scriptNameArr = new string[] { "GameLoader", "OutLog" };
+
+        base.dllHandler();
+    }
+}
