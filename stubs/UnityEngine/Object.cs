@@ -4,7 +4,6 @@
  */
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -240,11 +239,6 @@ namespace UnityEngine
         public T GetComponent<T>() where T : Component
         {
             return gameObject.GetComponent<T>();
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return gameObject.GetComponent(type);
         }
     }
 

@@ -45,7 +45,7 @@ namespace UnityEngine
                     download = Task.FromException<byte[]>(e);
                 }
             }
-            else if (url.StartsWith("http://") || url.StartsWith("https://"))
+            else if (url.StartsWith("http://"))
             {
                 download = client.GetByteArrayAsync(url);
             }
