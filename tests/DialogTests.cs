@@ -21,6 +21,19 @@ public class DialogTests : SceneTest
     }
 
     [Fact]
+    public void CallbackThatShowsAnotherDialogKeepsItOpen()
+    {
+        Anchor("AutoUpdate");
+        TipDialogC.Show("first", () => TipDialogC.Show("second", () => clicked += "2"));
+        Player.Run(0.1f);
+
+        GameObject.Find("Button1").SendMessage("OnClick");
+        Player.Run(0.1f);
+        Assert.True(TipDialogC.IsOpen());
+        Assert.Equal("second", Find<UILabel>("TipDialog/gameObject").text);
+    }
+
+    [Fact]
     public void OneCallbackGivesOneCentredButton()
     {
         Anchor("AutoUpdate");

@@ -89,7 +89,7 @@ public class SettingsTests : SceneTest
         Assert.Equal(994f / 640, MainWinUtilC.calWinScale(1136, 640, false, 1920, 1080), 4);
         Assert.Equal(1800f / 1136, MainWinUtilC.calWinScale(1136, 640, true, 1800, 1080), 4);
         Screen.SetResolution(1100, 600, true);
-        Assert.Equal(1100f / 1136, MainWinUtilC.calWinScaleDefault());
+        Assert.Equal(600f / 640, MainWinUtilC.calWinScaleDefault());
     }
 
     [Fact]
@@ -111,6 +111,14 @@ public class SettingsTests : SceneTest
             Assert.Equal("test", ServerConfigC.channel);
             Assert.Equal("1.0.2", SDKPlatformC.version);
             Assert.Equal("12", SDKPlatformC.ChannelID);
+
+            File.WriteAllText(path, "true uc three");
+            SDKPlatformC.Init();
+            Assert.Equal("three", ServerConfigC.channel);
+
+            File.WriteAllText(path, "false nosdk\n");
+            SDKPlatformC.Init();
+            Assert.False(SDKPlatformC.IsPackageAll);
 
             File.WriteAllText(path, "false yijie");
             SDKPlatformC.Init();

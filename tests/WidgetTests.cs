@@ -86,6 +86,8 @@ public class WidgetTests : SceneTest
         try
         {
             Player.Run(0.1f);
+            Assert.Null(pic.mainTexture);
+            Player.Run(1f);
             Assert.NotNull(pic.mainTexture);
         }
         finally

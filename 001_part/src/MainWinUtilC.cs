@@ -32,8 +32,8 @@ public class MainWinUtilC
         if (s < 1)
         {
             // A fit below 1 means the screen is smaller than 1136x640; in that case the width
-            // ratio alone is used.
-            return (Screen.width / 1136.0f);
+            // ratio is used, but never above the fit, so the window stays inside the screen.
+            return Mathf.Min(Screen.width / 1136.0f, s);
         }
 
         return s;

@@ -16,7 +16,7 @@ public class SDKPlatformC
             NGUIDebug.Log("未读取到sdkConfig配置文件");
             return;
         }
-        string[] arr = ServerConfigC.SdkConfig.Split(' ');
+        string[] arr = ServerConfigC.SdkConfig.Trim().Split(' ');
         IsPackageAll = bool.Parse(arr[0]);
         if(arr[1].ToLower().Equals("nosdk") == false)
         {
@@ -24,7 +24,9 @@ public class SDKPlatformC
 			if(arr.Length > 2)
 			{
 				ServerConfigC.channel = arr[2];
-                ServerConfigC.market = int.Parse(arr[3]);
+                if(arr.Length > 3) {
+                    ServerConfigC.market = int.Parse(arr[3]);
+                }
                 if(arr.Length > 4) {
                     version = arr[4];
                 }

@@ -156,7 +156,7 @@ public class SimpleBgC : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(isChange)
+		if(isChange && texture != null)
 			changeSize();
 	}
 	
@@ -206,10 +206,15 @@ public class SimpleBgC : MonoBehaviour {
         WWW download = new WWW(url);
 		download.threadPriority = ThreadPriority.High;
         yield return download;
+        if (texture == null)
+        {
+            yield break;
+        }
         if (download.error == null)
         {
-			download.texture.Compress(false);
-            texture.mainTexture = download.texture;
+			Texture2D tex = download.texture;
+			tex.Compress(false);
+            texture.mainTexture = tex;
 			texture.mainTexture.filterMode = _filterMode;
 			texture.transform.localScale = Vector3.one;
 			texture.SetDimensions(w,h);                 //important
@@ -217,6 +222,7 @@ public class SimpleBgC : MonoBehaviour {
         }
         else
         {
+			yield return new WaitForSeconds(1f);
 			StartCoroutine(loadUrl(name));
         }
     }

@@ -125,7 +125,8 @@ public class TipDialogC : MonoBehaviour
                     btnCallBack2();
                 break;
         }
-        destory();
+        if (instance == this)
+            destory();
     }
 
     private static TipDialogC instance = null;
@@ -140,7 +141,7 @@ public class TipDialogC : MonoBehaviour
         instance.btnCallBack1 = btnCallBack1;
         instance.btnCallBack2 = btnCallBack2;
 		type = t;
-        if (btnCallBack2 != null)
+        if (btnCallBack2 != null || btnNum == 2)
             instance.btnNum = 2;
         else
             instance.btnNum = 1;

@@ -77,7 +77,8 @@ namespace UnityEngine
             foreach (IEnumerator routine in coroutines.ToArray())
             {
                 WWW www = routine.Current as WWW;
-                if ((www == null || www.isDone) && !routine.MoveNext())
+                WaitForSeconds wait = routine.Current as WaitForSeconds;
+                if ((www == null || www.isDone) && (wait == null || wait.due <= Time.time) && !routine.MoveNext())
                 {
                     coroutines.Remove(routine);
                 }
@@ -103,6 +104,17 @@ namespace UnityEngine
                     return;
                 }
             }
+        }
+    }
+
+    /// <summary>A coroutine that yields it goes on once the given game time has passed.</summary>
+    public class WaitForSeconds
+    {
+        internal readonly float due;
+
+        public WaitForSeconds(float seconds)
+        {
+            due = Time.time + seconds;
         }
     }
 

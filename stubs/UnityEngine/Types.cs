@@ -115,5 +115,10 @@ namespace UnityEngine
         {
             return value < 0 ? -value : value;
         }
+
+        public static float Min(float a, float b)
+        {
+            return a < b ? a : b;
+        }
     }
 }
