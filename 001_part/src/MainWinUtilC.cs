@@ -31,9 +31,9 @@ public class MainWinUtilC
         float s = calWinScale(1136,640,true,Screen.width,Screen.height);
         if (s < 1)
         {
-            // A fit below 1 means the screen is smaller than 1136x640; in that case the width
-            // ratio is used, but never above the fit, so the window stays inside the screen.
-            return Mathf.Min(Screen.width / 1136.0f, s);
+            // A fit below 1 means the screen is smaller than 1136x640. The fit already equals the
+            // width ratio where the width is the limit, and a larger scale would leave the screen.
+            return s;
         }
 
         return s;

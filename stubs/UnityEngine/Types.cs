@@ -115,10 +115,5 @@ namespace UnityEngine
         {
             return value < 0 ? -value : value;
         }
-
-        public static float Min(float a, float b)
-        {
-            return a < b ? a : b;
-        }
     }
 }
