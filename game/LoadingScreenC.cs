@@ -169,7 +169,7 @@ public class LoadingScreenC : MonoBehaviour
         tipsLabel.pivot = UIWidget.Pivot.Center;
         tipsLabel.alignment = NGUIText.Alignment.Center;
         tipsLabel.effectStyle = UILabel.Effect.None;
-        tipsLabel.color = new Color32((byte)0x40, (byte)0xFF, (byte)0x41, (byte)0xFF);
+        tipsLabel.color = new Color32(0x40, 0xFF, 0x41, 0xFF);
         tipsLabel.depth = 3;
         tipsLabel.fontSize = 20;
         tipsLabel.bitmapFont = MyUISettingsC.assetFont;
@@ -321,7 +321,7 @@ public class LoadingScreenC : MonoBehaviour
         msgIndex = UnityEngine.Random.Range(0, msgArr.Length);
         if (tipsLabel != null)
         {
-            tipsLabel.text = msgArr[msgIndex].ToString();
+            tipsLabel.text = msgArr[msgIndex];
         }
     }
 
@@ -452,16 +452,6 @@ public class LoadingScreenC : MonoBehaviour
         // Stored for Start, which may run after this call and uses it to choose the background.
         _type = type;
 
-        float i = (Screen.width / (Screen.height * 1f));
-        float _scale;
-        if (i >= 1.5)
-        {
-            _scale = Screen.height / (640f);
-        }
-        else
-        {
-            _scale = Screen.width / (960f);
-        }
         // Update checks use depth 0 and later loads use 50. The bar gets 100 more than its panel
         // so it draws over the panel's other widgets.
         if (type == BEGIN_LOAD)

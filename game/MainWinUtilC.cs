@@ -22,20 +22,13 @@ public class MainWinUtilC
             newW = maxW;
             newH *= s;
         }
-        float ss = newH/winH;
-        return ss;
+        return newH/winH;
     }
 
     public static float calWinScaleDefault()
     {
-        float s = calWinScale(1136,640,true,Screen.width,Screen.height);
-        if (s < 1)
-        {
-            // A fit below 1 means the screen is smaller than 1136x640. The fit already equals the
-            // width ratio where the width is the limit, and a larger scale would leave the screen.
-            return s;
-        }
-
-        return s;
+        // A fit below 1 means the screen is smaller than 1136x640. The fit already equals the width
+        // ratio where the width is the limit, and a larger scale would leave the screen.
+        return calWinScale(1136,640,true,Screen.width,Screen.height);
     }
 }

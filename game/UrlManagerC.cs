@@ -41,7 +41,7 @@ public class UrlManagerC
 	{
         if (serverResourcesPath == string.Empty)
         {
-            serverResourcesPath = serverResourcesPath = "http://" + ServerConfigC.cdn_server + serverRootPath + "/3dResources";
+            serverResourcesPath = "http://" + ServerConfigC.cdn_server + serverRootPath + "/3dResources";
         }
 		return serverResourcesPath;
     }
@@ -220,8 +220,7 @@ public class UrlManagerC
     /// <returns></returns>
     public static string getLocalResourcePath()
     {
-        String url = string.Empty;
-        url = Application.dataPath.Substring(0, Application.dataPath.LastIndexOf("/"));
+        String url = Application.dataPath.Substring(0, Application.dataPath.LastIndexOf("/"));
         url = url.Substring(0, url.LastIndexOf("/")) + "/3dResources";
         return url;
     }

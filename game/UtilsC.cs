@@ -25,7 +25,7 @@ public class UtilsC
             {
                 if (o.GetType() == type)
                 {
-                    obj = o as UnityEngine.Object;
+                    obj = o;
                 }
                 else if (o is GameObject)
                 {
