@@ -6,7 +6,7 @@ using UnityEngine;
 
 public class LoadProgressBarC : MonoBehaviour
 {
-    private const int BAR_WIDTH = 1136;
+    private const int BAR_WIDTH = MapConfigC.DEFAULT_WIDTH;
 
     private UISprite track;
     private UISprite bar;

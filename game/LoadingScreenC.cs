@@ -87,8 +87,8 @@ public class LoadingScreenC : MonoBehaviour
     /// Design size of the background art; bgs and the bar strips are made two units larger than
     /// this.
     /// </summary>
-    private int bgWidth = 1136;
-    private int bgHeight = 640;
+    private int bgWidth = MapConfigC.DEFAULT_WIDTH;
+    private int bgHeight = MapConfigC.DEFAULT_HEIGHT;
 
     private GameObject go;
 

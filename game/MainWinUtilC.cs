@@ -29,6 +29,6 @@ public class MainWinUtilC
     {
         // A fit below 1 means the screen is smaller than 1136x640. The fit already equals the width
         // ratio where the width is the limit, and a larger scale would leave the screen.
-        return calWinScale(1136,640,true,Screen.width,Screen.height);
+        return calWinScale(MapConfigC.DEFAULT_WIDTH,MapConfigC.DEFAULT_HEIGHT,true,Screen.width,Screen.height);
     }
 }

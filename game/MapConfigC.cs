@@ -11,8 +11,8 @@ public class MapConfigC
     public static int __originResolutionW = 0;//程序第一次运行时候的分辨率
     public static int __originResolutionH = 0;//程序第一次运行时候的分辨率
 
-    public static int V_width = 1136;
-    public static int V_height = 640;
+    public static int V_width = DEFAULT_WIDTH;
+    public static int V_height = DEFAULT_HEIGHT;
     public static bool isNormalWin = true;
     public static float scaleRatio = 1.0f;
 
@@ -47,15 +47,15 @@ public class MapConfigC
         if (textRate >= 1.77f)
         {
             uir.scalingStyle = UIRoot.Scaling.Flexible;
-            uir.manualHeight = 640;
-            uir.minimumHeight = 640;
-            uir.maximumHeight = 640;
-            scaleRatio = (Screen.height * 1f / 640);
+            uir.manualHeight = DEFAULT_HEIGHT;
+            uir.minimumHeight = DEFAULT_HEIGHT;
+            uir.maximumHeight = DEFAULT_HEIGHT;
+            scaleRatio = (Screen.height * 1f / DEFAULT_HEIGHT);
         }
         else
         {
             uir.scalingStyle = UIRoot.Scaling.Flexible;
-            scaleRatio = (Screen.width * 1f / 1136);
+            scaleRatio = (Screen.width * 1f / DEFAULT_WIDTH);
             int _manualHeight = (int)(Screen.height / scaleRatio);
             uir.manualHeight = _manualHeight;
             uir.minimumHeight = _manualHeight;
