@@ -111,11 +111,11 @@ public class LoadingScreenC : MonoBehaviour
     private int _type = 0;
 
     /// <summary>
-    /// canHide turns true MINDELAY_TIME after show. isForBidden records that hide was already asked
-    /// for, so canHideFunc can complete it.
+    /// canHide turns true MINDELAY_TIME after show. isHideRequested records that hide was already
+    /// asked for, so canHideFunc can complete it.
     /// </summary>
     private bool canHide = false;
-    private bool isForBidden = false;//因为逻辑请求数据已经完毕
+    private bool isHideRequested = false;//因为逻辑请求数据已经完毕
 
 
     private SimpleBgC bgs;
@@ -475,9 +475,9 @@ public class LoadingScreenC : MonoBehaviour
                 loadBar.setDepth(uiPanelDepth + 100);
             }
         }
-        // Resets the gate: hide calls in the next MINDELAY_TIME seconds only set isForBidden.
+        // Resets the gate: hide calls in the next MINDELAY_TIME seconds only set isHideRequested.
         canHide = false;
-        isForBidden = false;
+        isHideRequested = false;
 
         CancelInvoke("canHideFunc");
         CancelInvoke("hide");
@@ -591,7 +591,7 @@ public class LoadingScreenC : MonoBehaviour
     {
         CancelInvoke("canHideFunc");
         canHide = true;
-        if (isForBidden)
+        if (isHideRequested)
         {
             hide();
         }
@@ -601,7 +601,7 @@ public class LoadingScreenC : MonoBehaviour
     {
         // The main UI is restored and the request recorded even when the fade cannot start yet.
         SetIsHideMainUI(false);
-        isForBidden = true;
+        isHideRequested = true;
         isBarVisible = false;
         if (!canHide || !isShow)
         {

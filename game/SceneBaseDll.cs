@@ -25,8 +25,8 @@ public class SceneBaseDll : MonoBehaviour
     {
         for (int i = 0; i < scriptNameArr.Length; i++)
         {
-            string path = scriptNameArr[i];
-            System.Type tp = SceneData.assembly.GetType(path);
+            string scriptName = scriptNameArr[i];
+            System.Type tp = SceneData.assembly.GetType(scriptName);
             if (tp != null)
             {
                 gameObject.AddComponent(tp);
@@ -38,15 +38,15 @@ public class SceneBaseDll : MonoBehaviour
     {
         for (int i = 0; i < scriptNameArr.Length; i++)
         {
-            string path = scriptNameArr[i];
-            System.Type tp = DllUtils.GetClassType(path);
+            string scriptName = scriptNameArr[i];
+            System.Type tp = DllUtils.GetClassType(scriptName);
 			if (tp != null)
 			{
 				gameObject.AddComponent(tp);
 			}
 			else
 			{
-				NGUIDebug.Log("SceneBaseDll.addScript type is null : " + path);
+				NGUIDebug.Log("SceneBaseDll.addScript type is null : " + scriptName);
 			}
         }
     }

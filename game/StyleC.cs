@@ -5,7 +5,7 @@ public class StyleC
 {
     private static Dictionary<string, string> dicCss;
 
-    private static string FIX_CLONE = ".";
+    private static string KEY_SEPARATOR = ".";
 	
 	public StyleC() {
 		
@@ -159,7 +159,7 @@ public class StyleC
 	
     private static string getKey(string name, string key)
 	{
-		return StyleC.StringProfile( new string[] { name , FIX_CLONE , key } );
+		return StyleC.StringProfile( new string[] { name , KEY_SEPARATOR , key } );
 	}
     
     public static string StringProfile(params string[] arr)

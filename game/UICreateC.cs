@@ -7,14 +7,14 @@ public class UICreateC
     }
     public static GameObject createGameObject(GameObject p, float x=0, float y=0, float z=0)
 	{
-        GameObject bg = Object.Instantiate(Resources.Load("testGameObject")) as GameObject;		
-		bg.name = "gameObject";
-        bg.layer = p.layer;
-        bg.transform.parent = p.transform;
-        bg.transform.localRotation = Quaternion.identity;
-        bg.transform.localScale = Vector3.one;
-        bg.transform.localPosition = new Vector3(x, y, z);
-        return bg;
+        GameObject go = Object.Instantiate(Resources.Load("testGameObject")) as GameObject;		
+		go.name = "gameObject";
+        go.layer = p.layer;
+        go.transform.parent = p.transform;
+        go.transform.localRotation = Quaternion.identity;
+        go.transform.localScale = Vector3.one;
+        go.transform.localPosition = new Vector3(x, y, z);
+        return go;
 	}
     public static UISprite createUISprite(GameObject p, string spriteName, float x=0, float y=0, UIEventListener.VoidDelegate onClick = null, UIAtlas atlas = null)
     {
@@ -41,10 +41,10 @@ public class UICreateC
         UISprite spr = g.AddComponent<UISprite>();
         if (null != atlas)
         {
-            UISpriteData spry = atlas.GetSprite(spriteName);
-            if (spry != null)
+            UISpriteData spriteData = atlas.GetSprite(spriteName);
+            if (spriteData != null)
             {
-                if (0 != spry.borderBottom || 0 != spry.borderTop || 0 != spry.borderLeft || 0 != spry.borderRight)
+                if (0 != spriteData.borderBottom || 0 != spriteData.borderTop || 0 != spriteData.borderLeft || 0 != spriteData.borderRight)
                 {
                     spr.type = UIBasicSprite.Type.Sliced;
                 }
@@ -135,11 +135,11 @@ public class UICreateC
     }
     public static ButtonC createButton(GameObject p, string lab = "button", int x = 0, int y = 0, int w = 85, int h = 45, int fontSize = 18)
     {
-        GameObject ul_b = new GameObject();
-        ButtonC b = ul_b.AddComponent<ButtonC>();
-        ul_b.name = "mybutton";
-        ul_b.layer = p.layer;
-        ul_b.transform.parent = p.transform;
+        GameObject go = new GameObject();
+        ButtonC b = go.AddComponent<ButtonC>();
+        go.name = "mybutton";
+        go.layer = p.layer;
+        go.transform.parent = p.transform;
         b.setText(lab);
         b.setSize(w, h);
         b.setLocation(x, y, -10);
